@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,22 +12,23 @@ public class Program
 {
 	static void Main ()
 	{
-		Run(Console.In);
-	}
-
-	public static void Run (TextReader input)
-	{
-		Engine.scenes = new Action[] { Loading, Menu, Gameplay };
-		Engine.Load(0);
+		Start();
 		string line;
-		while (!Engine.quit && (line = input.ReadLine()) != null)
+		while (!Engine.quit && (line = Console.ReadLine()) != null)
 		{
-			Command(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+			Command(line);
 		}
 	}
 
-	static void Command (string[] words)
+	public static void Start ()
 	{
+		Engine.scenes = new Action[] { Loading, Menu, Gameplay };
+		Engine.Load(0);
+	}
+
+	public static void Command (string line)
+	{
+		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		int count;
 		KeyCode key;
 		if (words.Length == 2 && words[0] == "frames" && int.TryParse(words[1], out count) && count >= 0)
@@ -57,7 +57,7 @@ public class Program
 		}
 		else
 		{
-			Console.WriteLine("no such command or name: " + string.Join(" ", words));
+			Console.WriteLine("no such command or name: " + line);
 		}
 	}
 
