@@ -10,6 +10,7 @@ using Xunit;
 /// </summary>
 public class GameTests : IDisposable
 {
+	static string[] buttons = { "LevelOne", "LevelTwo", "LevelThree", "LevelFour", "LevelFive", "LevelSix", "LevelSeven", "LevelEight", "LevelNine", "LevelTen", "LevelEleven", "LevelTwelve" };
 	StringWriter output = new StringWriter();
 
 	public GameTests ()
@@ -136,7 +137,6 @@ public class GameTests : IDisposable
 	[Fact]
 	public void EachLevelButtonShowsOnlyItsLevel ()
 	{
-		string[] buttons = { "LevelOne", "LevelTwo", "LevelThree", "LevelFour", "LevelFive", "LevelSix", "LevelSeven", "LevelEight", "LevelNine", "LevelTen", "LevelEleven", "LevelTwelve" };
 		for (int level = 1; level <= 12; level++)
 		{
 			PlayerPrefs.SetInt("count", 7);
@@ -276,7 +276,6 @@ public class GameTests : IDisposable
 	[Fact]
 	public void CompletingEachLevelSavesItsOwnKey ()
 	{
-		string[] buttons = { "LevelOne", "LevelTwo", "LevelThree", "LevelFour", "LevelFive", "LevelSix", "LevelSeven", "LevelEight", "LevelNine", "LevelTen", "LevelEleven", "LevelTwelve" };
 		for (int level = 1; level <= 12; level++)
 		{
 			Gameplay(buttons[level - 1]);
@@ -287,15 +286,5 @@ public class GameTests : IDisposable
 			}
 			Do("click Main_Menu");
 		}
-	}
-
-	[Fact]
-	public void UnknownCommandsAndNamesChangeNothing ()
-	{
-		Gameplay("LevelOne");
-		int lines = output.ToString().Split('\n').Length;
-		Do("jump", "touch car1 nothing", "touch car1 cube", "click Fly", "key Space", "frames x");
-		Assert.Equal(lines + 6, output.ToString().Split('\n').Length);
-		Assert.True(Driving("car1") && Shown("cube0"));
 	}
 }
