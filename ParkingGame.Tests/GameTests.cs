@@ -188,7 +188,10 @@ public class GameTests : IDisposable
 			Assert.True(!Shown(car + "Marker1") && Shown(car + "Marker2") && !Shown(car + "Marker3"));
 			Do("touch " + car + " " + car + "Marker2");
 			Assert.True(!Shown(car + "Marker2") && Shown(car + "Marker3"));
+			Do("touch " + car + " " + car + "Marker3");
+			Assert.False(Shown(car + "Marker3"));
 		}
+		Assert.DoesNotContain("Exception", output.ToString());
 	}
 
 	[Fact]
@@ -228,20 +231,20 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void NextOpensTheNextLevelUpToFifteen ()
+	public void NextOpensTheNextLevelUpToTwelve ()
 	{
 		Gameplay("LevelEleven");
-		Do("click Next");
+		Do("touch car1 cube0", "click Next");
 		Assert.Equal(12, MainMenu.LevelSelected);
-		Assert.True(Shown("Lev_12") && !Shown("Lev_11"));
-		Do("click Next", "click Next", "touch car1 cube0", "click Next");
-		Assert.Equal(15, MainMenu.LevelSelected);
 		Assert.True(Driving("car1"));
+		Assert.True(Shown("Lev_12") && !Shown("Lev_11"));
 		Do("touch car1 cube0", "click Pause", "click Next");
-		Assert.Equal(16, MainMenu.LevelSelected);
+		Assert.Equal(12, MainMenu.LevelSelected);
 		Assert.False(Driving("car1"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(AudioListener.pause);
+		Do("click Restart");
+		Assert.True(Shown("Lev_12") && !Shown("Lev_1"));
 	}
 
 	[Fact]

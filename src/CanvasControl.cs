@@ -77,12 +77,12 @@ public class CanvasControl : MonoBehaviour
 	{
 		AudioListener.pause = false;
 		Time.timeScale = 1;
-		MainMenu.LevelSelected = MainMenu.LevelSelected + 1;
 
-		// Only indices 1 to 15 trigger the load; past that the index still grows but the scene
-		// stays.
-		if(MainMenu.LevelSelected >= 1 && MainMenu.LevelSelected <= 15)
+		// Only levels before the twelfth have a next level; after the last, the index and the scene
+		// stay.
+		if(MainMenu.LevelSelected >= 0 && MainMenu.LevelSelected < 12)
 		{
+		   MainMenu.LevelSelected = MainMenu.LevelSelected + 1;
 		   Application.LoadLevel(2);
 		}
 

@@ -30,11 +30,14 @@ public class GlowCubeCar2 : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "GloCube")
 		{
-			// The last marker must not be triggered, since EnableCubes+1 would then exceed the
-			// array bounds.
+			// Each trigger hides the current marker and shows the next; the last marker has no next
+			// and is only hidden.
 			GloCube[EnableCubes].SetActive(false);
-			GloCube[EnableCubes+1].SetActive(true);
-			EnableCubes = EnableCubes + 1;
+			if(EnableCubes + 1 < GloCube.Length)
+			{
+				GloCube[EnableCubes+1].SetActive(true);
+				EnableCubes = EnableCubes + 1;
+			}
 		}
 	}
 }

@@ -29,11 +29,14 @@ public class GlowCubeCar3 : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "GloCube")
 		{
-			// Triggering the final element indexes past the end, so the last marker needs no
-			// trigger collider.
+			// Each trigger hides the current marker and shows the next; the last marker has no next
+			// and is only hidden.
 			GloCube[EnableCubes].SetActive(false);
-			GloCube[EnableCubes+1].SetActive(true);
-			EnableCubes = EnableCubes + 1;
+			if(EnableCubes + 1 < GloCube.Length)
+			{
+				GloCube[EnableCubes+1].SetActive(true);
+				EnableCubes = EnableCubes + 1;
+			}
 		}
 	}
 }

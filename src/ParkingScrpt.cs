@@ -75,11 +75,14 @@ public class ParkingScrpt : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "GloCube")
 		{
-			// Each trigger hides the current marker and shows the next; reaching the last element
-			// makes EnableCubes+1 index past the end of the array.
+			// Each trigger hides the current marker and shows the next; the last marker has no next
+			// and is only hidden.
 			GloCube[EnableCubes].SetActive(false);
-			GloCube[EnableCubes+1].SetActive(true);
-			EnableCubes = EnableCubes + 1;
+			if(EnableCubes + 1 < GloCube.Length)
+			{
+				GloCube[EnableCubes+1].SetActive(true);
+				EnableCubes = EnableCubes + 1;
+			}
 		}
 	}
 
