@@ -6,17 +6,17 @@ using UnityEngine;
 public class GlowCubeCar2 : MonoBehaviour {
 
 	public GameObject[] GloCube;
-	private int length , DisableCubes , EnableCubes;
+	private int length , cubeToHide , currentCube;
 
 	// Use this for initialization
 	void Start () 
 	{
 		length = GloCube.Length;
-		DisableCubes = 1;
-		while(DisableCubes < GloCube.Length)
+		cubeToHide = 1;
+		while(cubeToHide < GloCube.Length)
 		{
-			GloCube[DisableCubes].SetActive(false);
-			DisableCubes++;
+			GloCube[cubeToHide].SetActive(false);
+			cubeToHide++;
 		}
 
 	}
@@ -32,11 +32,11 @@ public class GlowCubeCar2 : MonoBehaviour {
 		{
 			// Each trigger hides the current marker and shows the next; the last marker has no next
 			// and is only hidden.
-			GloCube[EnableCubes].SetActive(false);
-			if(EnableCubes + 1 < GloCube.Length)
+			GloCube[currentCube].SetActive(false);
+			if(currentCube + 1 < GloCube.Length)
 			{
-				GloCube[EnableCubes+1].SetActive(true);
-				EnableCubes = EnableCubes + 1;
+				GloCube[currentCube+1].SetActive(true);
+				currentCube = currentCube + 1;
 			}
 		}
 	}

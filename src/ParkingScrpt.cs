@@ -11,7 +11,7 @@ public class ParkingScrpt : MonoBehaviour {
 	public GameObject LevelFail;
 
 	public GameObject[] GloCube;
-	private int length , DisableCubes , EnableCubes;
+	private int length , cubeToHide , currentCube;
 	bool ad;
 
 	public RCCCarCamera obj;
@@ -39,11 +39,11 @@ public class ParkingScrpt : MonoBehaviour {
 		// All markers but the first start hidden, so only GloCube[0] is visible at the start; an
 		// empty array leaves nothing hidden.
 		length = GloCube.Length;
-		DisableCubes = 1;
-		while(DisableCubes < GloCube.Length)
+		cubeToHide = 1;
+		while(cubeToHide < GloCube.Length)
 		{
-			GloCube[DisableCubes].SetActive(false);
-			DisableCubes++;
+			GloCube[cubeToHide].SetActive(false);
+			cubeToHide++;
 		}
 		// Only car1 stays drivable at first; car2 and car3 are switched on by the hand-off
 		// collisions.
@@ -77,11 +77,11 @@ public class ParkingScrpt : MonoBehaviour {
 		{
 			// Each trigger hides the current marker and shows the next; the last marker has no next
 			// and is only hidden.
-			GloCube[EnableCubes].SetActive(false);
-			if(EnableCubes + 1 < GloCube.Length)
+			GloCube[currentCube].SetActive(false);
+			if(currentCube + 1 < GloCube.Length)
 			{
-				GloCube[EnableCubes+1].SetActive(true);
-				EnableCubes = EnableCubes + 1;
+				GloCube[currentCube+1].SetActive(true);
+				currentCube = currentCube + 1;
 			}
 		}
 	}
