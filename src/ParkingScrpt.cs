@@ -24,7 +24,7 @@ public class ParkingScrpt : MonoBehaviour {
 
 	float maxVal;
 	public MySlider MySlider1;
-	bool sliderBool;
+	bool barFilling;
 
 	void Awake()
 	{
@@ -35,7 +35,7 @@ public class ParkingScrpt : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		sliderBool = false;
+		barFilling = false;
 		// All markers but the first start hidden, so only GloCube[0] is visible at the start; an
 		// empty array leaves nothing hidden.
 		length = GloCube.Length;
@@ -56,9 +56,9 @@ public class ParkingScrpt : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// While sliderBool is set the bar rises one unit per frame until it passes maxVal, so the
+		// While barFilling is set the bar rises one unit per frame until it passes maxVal, so the
 		// fill speed depends on the frame rate.
-		if(sliderBool == true)
+		if(barFilling == true)
 		{
 			if(MySlider1.mySlider.value <= MySlider1.maxVal)
 			{
@@ -66,7 +66,7 @@ public class ParkingScrpt : MonoBehaviour {
 			}
 			else 
 			{
-				sliderBool = false;
+				barFilling = false;
 			}
 		}
 	}
@@ -90,7 +90,7 @@ public class ParkingScrpt : MonoBehaviour {
 	{
 		if(other.gameObject.tag == "cube")
 		{
-			sliderBool = true;
+			barFilling = true;
 			car1.GetComponent<RCCCarControllerV2>().enabled = false;
 			car2.GetComponent<RCCCarControllerV2>().enabled = true;
 			// The camera follows the newly enabled car so the player sees the car now under
@@ -106,7 +106,7 @@ public class ParkingScrpt : MonoBehaviour {
 			// Doubling maxVal raises the bar target each stage: with a bar maximum of 300,
 			// MySlider sets 100, then this gives 200 and the final marker 400.
 			MySlider1.maxVal = MySlider1.maxVal + MySlider1.maxVal;
-			sliderBool = true;
+			barFilling = true;
 			car2.GetComponent<RCCCarControllerV2>().enabled = false;
 			car3.GetComponent<RCCCarControllerV2>().enabled = true;
 			obj.playerCar = car3.transform;
@@ -121,7 +121,7 @@ public class ParkingScrpt : MonoBehaviour {
 			car2.GetComponent<RCCCarControllerV2>().enabled = false;
 			car3.GetComponent<RCCCarControllerV2>().enabled = false;
 			MySlider1.maxVal = MySlider1.maxVal + MySlider1.maxVal;
-			sliderBool = true;
+			barFilling = true;
 			cube.SetActive(false);
 			cub1.SetActive(false);
 			// Time is frozen after the final cars are disabled, so the slider in Update stops
