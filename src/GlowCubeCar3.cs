@@ -6,11 +6,10 @@ using UnityEngine;
 public class GlowCubeCar3 : MonoBehaviour {
 
 	public GameObject[] GloCube;
-	private int length , cubeToHide , currentCube;
+	private int cubeToHide , currentCube;
 	// Use this for initialization
 	void Start () 
 	{
-		length = GloCube.Length;
 		cubeToHide = 1;
 		while(cubeToHide < GloCube.Length)
 		{

@@ -11,8 +11,7 @@ public class ParkingScrpt : MonoBehaviour {
 	public GameObject LevelFail;
 
 	public GameObject[] GloCube;
-	private int length , cubeToHide , currentCube;
-	bool ad;
+	private int cubeToHide , currentCube;
 
 	public RCCCarCamera obj;
 	public GameObject cube0;
@@ -22,7 +21,6 @@ public class ParkingScrpt : MonoBehaviour {
 	public RCCCarControllerV2 car2;
 	public RCCCarControllerV2 car3;
 
-	float maxVal;
 	public MySlider MySlider1;
 	bool barFilling;
 
@@ -38,7 +36,6 @@ public class ParkingScrpt : MonoBehaviour {
 		barFilling = false;
 		// All markers but the first start hidden, so only GloCube[0] is visible at the start; an
 		// empty array leaves nothing hidden.
-		length = GloCube.Length;
 		cubeToHide = 1;
 		while(cubeToHide < GloCube.Length)
 		{
