@@ -121,8 +121,8 @@ public class ParkingScrpt : MonoBehaviour {
 			barFilling = true;
 			cube.SetActive(false);
 			cub1.SetActive(false);
-			// Time is frozen after the final cars are disabled, so the slider in Update stops
-			// moving once timeScale is 0.
+			// Time is frozen after the final cars are disabled; Update still runs, so the bar goes on
+			// rising one unit a frame up to its maximum.
 			Time.timeScale = 0;
 			AudioListener.pause = true;
 			Levelcomp.SetActive(true);
