@@ -41,7 +41,6 @@ public class Gameply_Menu : MonoBehaviour {
 		}
 		else if(MainMenu.LevelSelected == 2)
 		{
-			// Level 2 branch: the same pattern as level 1 with Lev_2 as the only active root.
 			Lev_1.SetActive(false);
 			Lev_2.SetActive(true);
 			Lev_3.SetActive(false);
@@ -57,7 +56,6 @@ public class Gameply_Menu : MonoBehaviour {
 		}
 		else if(MainMenu.LevelSelected == 3)
 		{
-			// Level 3 branch: only Lev_3 is turned on.
 			Lev_1.SetActive(false);
 			Lev_2.SetActive(false);
 			Lev_3.SetActive(true);
@@ -73,7 +71,6 @@ public class Gameply_Menu : MonoBehaviour {
 		}
 		else if(MainMenu.LevelSelected == 4)
 		{
-			// Level 4 branch: only Lev_4 is turned on.
 			Lev_1.SetActive(false);
 			Lev_2.SetActive(false);
 			Lev_3.SetActive(false);
@@ -89,7 +86,6 @@ public class Gameply_Menu : MonoBehaviour {
 		}
 		else if(MainMenu.LevelSelected == 5)
 		{
-			// Level 5 branch: only Lev_5 is turned on.
 			Lev_1.SetActive(false);
 			Lev_2.SetActive(false);
 			Lev_3.SetActive(false);
@@ -106,7 +102,6 @@ public class Gameply_Menu : MonoBehaviour {
 		}
 		else if(MainMenu.LevelSelected == 6)
 		{
-			// Level 6 branch: only Lev_6 is turned on.
 			Lev_1.SetActive(false);
 			Lev_2.SetActive(false);
 			Lev_3.SetActive(false);
@@ -122,7 +117,6 @@ public class Gameply_Menu : MonoBehaviour {
 		}
 		else if(MainMenu.LevelSelected == 7)
 		{
-			// Level 7 branch: only Lev_7 is turned on.
 			Lev_1.SetActive(false);
 			Lev_2.SetActive(false);
 			Lev_3.SetActive(false);
@@ -138,7 +132,6 @@ public class Gameply_Menu : MonoBehaviour {
 		}
 		else if(MainMenu.LevelSelected == 8)
 		{
-			// Level 8 branch: only Lev_8 is turned on.
 			Lev_1.SetActive(false);
 			Lev_2.SetActive(false);
 			Lev_3.SetActive(false);
@@ -155,7 +148,6 @@ public class Gameply_Menu : MonoBehaviour {
 		}
 		else if(MainMenu.LevelSelected == 9)
 		{
-			// Level 9 branch: only Lev_9 is turned on.
 			Lev_1.SetActive(false);
 			Lev_2.SetActive(false);
 			Lev_3.SetActive(false);
@@ -171,7 +163,6 @@ public class Gameply_Menu : MonoBehaviour {
 		}
 		else if(MainMenu.LevelSelected == 10)
 		{
-			// Level 10 branch: only Lev_10 is turned on.
 			Lev_1.SetActive(false);
 			Lev_2.SetActive(false);
 			Lev_3.SetActive(false);
@@ -187,7 +178,6 @@ public class Gameply_Menu : MonoBehaviour {
 		}
 		else if(MainMenu.LevelSelected == 11)
 		{
-			// Level 11 branch: only Lev_11 is turned on.
 			Lev_1.SetActive(false);
 			Lev_2.SetActive(false);
 			Lev_3.SetActive(false);
