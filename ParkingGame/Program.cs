@@ -177,7 +177,7 @@ public class Program
 		menu.SOundOn = new GameObject("SOundOn");
 		menu.SOundOff = Hidden("SOundOff");
 		menu.lockImages = new GameObject[12];
-		for (int i = 0; i < 12; i++)
+		for (int i = 0; i < menu.lockImages.Length; i++)
 		{
 			menu.lockImages[i] = new GameObject("Lock" + (i + 1));
 		}
@@ -197,7 +197,7 @@ public class Program
 		slider.mySlider = bar.GetComponent<Slider>();
 		RCCCarCamera camera = new GameObject("camera").AddComponent<RCCCarCamera>();
 		RCCCarControllerV2[] cars = new RCCCarControllerV2[3];
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < cars.Length; i++)
 		{
 			cars[i] = new GameObject("car" + (i + 1)).AddComponent<RCCCarControllerV2>();
 		}
@@ -208,10 +208,10 @@ public class Program
 		GameObject levelcomp = Hidden("Levelcomp");
 		GameObject glassBreak = Hidden("GlassBreak");
 		GameObject levelFail = Hidden("LevelFail");
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < cars.Length; i++)
 		{
 			GameObject[] markers = new GameObject[3];
-			for (int j = 0; j < 3; j++)
+			for (int j = 0; j < markers.Length; j++)
 			{
 				markers[j] = Tagged("car" + (i + 1) + "Marker" + (j + 1), "GloCube");
 				markers[j].AddComponent<Collider>().isTrigger = true;
